@@ -26,7 +26,7 @@ namespace BelveTec.MyExifLib
         /// recently created instance decides the text for all instances.
         /// </summary>
         private static string[] _componentsConfigs;
-        private static string[] _exifDateFormats = new string[] { "yyyy:MM:dd HH:mm:ss", "yyyy:MM:dd HH:mm:ss tt", "yyyy:MM:dd HH:mm:ss\0", "yyyy:MM:dd HH:mm:ss tt\0" };
+        private static string[] _exifDateFormats = new string[] { "yyyy:MM:dd HH:mm:ss", "yyyy:MM:dd HH:mm:ss tt", "yyyy:MM:dd HH:mm:ss\0", "yyyy:MM:dd HH:mm:ss tt\0", "yyyy:MM:dd" };
 
         public MetaData()
         {
@@ -141,8 +141,7 @@ namespace BelveTec.MyExifLib
 
         /// <summary>
         /// This rebuilds _tags, _tagsNotRecognised and _removedPropertyItems from scratch for each
-        /// image. Items whose id is not a key of _supportedTags are skipped and are not recorded
-        /// anywhere.
+        /// image. Items whose id is not a key of _supportedTags are recorded in _tagsNotRecognised.
         /// </summary>
         private void ReadTags(PropertyItem[] propertyItems)
         {
@@ -182,10 +181,10 @@ namespace BelveTec.MyExifLib
 
                         _tags.Add(tag);
                     }
-                    else
-                    {
-                        _tagsNotRecognised.Add(item);
-                    }
+                }
+                else
+                {
+                    _tagsNotRecognised.Add(item);
                 }
             }
 
@@ -1037,10 +1036,10 @@ namespace BelveTec.MyExifLib
                         case ExifTagsEnum.FNumber:
                             return Math.Round(ratio.ToDouble(), 2);
                         case ExifTagsEnum.CompressedBitsPerPixel:
+                            return Math.Round(ratio.ToDouble(), 2);
+                        case ExifTagsEnum.ApertureValue:
                             // APEX values are converted as sqrt(2)^v. For example, an
                             // ApertureValue of 4 gives 2^(4/2) = 4.0, which is f/4.
-                            return Math.Round(Math.Pow(Math.Sqrt(2), ratio.ToDouble()), 2);
-                        case ExifTagsEnum.ApertureValue:
                             return Math.Round(Math.Pow(Math.Sqrt(2), ratio.ToDouble()), 2);
                         case ExifTagsEnum.MaxApertureValue:
                             return Math.Round(Math.Pow(Math.Sqrt(2), ratio.ToDouble()), 2);
@@ -1642,7 +1641,7 @@ namespace BelveTec.MyExifLib
                                 }
                                 break;
                             default:
-                                bytes = Encoding.ASCII.GetBytes(value.ToString() + '\0');
+                                bytes = ToByte(value.ToString());
                                 break;
                         }
 
@@ -1677,14 +1676,25 @@ namespace BelveTec.MyExifLib
                                 break;
 
                             default:
-                                bytes = Encoding.ASCII.GetBytes(value.ToString() + '\0');
+                                bytes = ToRational(value.ToString());
                                 break;
                         }
 
                         break;
+                    case TagTypeEnum.Short:
+                        bytes = ToShort(value.ToString());
+                        break;
+                    case TagTypeEnum.Long:
+                        bytes = ToLong(value.ToString());
+                        break;
+                    case TagTypeEnum.SLong:
+                        bytes = ToSLong(value.ToString());
+                        break;
+                    case TagTypeEnum.SRational:
+                        bytes = ToSRational(value.ToString());
+                        break;
                     default:
-                        // Short, Long and other numeric types are written as NUL-terminated ASCII
-                        // text rather than as binary. The item keeps its declared type.
+                        // Undefined items are written as NUL-terminated ASCII text.
                         bytes = Encoding.ASCII.GetBytes(value.ToString() + '\0');
                         break;
                 }

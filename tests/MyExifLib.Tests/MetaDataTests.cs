@@ -88,6 +88,9 @@ namespace BelveTec.MyExifLib.Tests
             Assert.Equal(Latitude, metaData.GetTagValue(ExifTagsEnum.GPSLatitude));
             Assert.Equal(Latitude + " N", metaData.GetTagValue(ExifTagsEnum.CustomGPSLatitudeInfo));
             Assert.Equal("72 x 72", metaData.GetTagValue(ExifTagsEnum.CustomImageResolution));
+            Assert.Equal(new DateTime(2010, 5, 3), metaData.GetTagValue(ExifTagsEnum.GPSDateStamp));
+            Assert.Equal(5.0, metaData.GetTagValue(ExifTagsEnum.CompressedBitsPerPixel));
+            Assert.Contains(metaData.TagsNotRecognised, item => item.Id == 0xA434); // LensModel
         }
 
         [Fact]
@@ -119,6 +122,20 @@ namespace BelveTec.MyExifLib.Tests
         public void SetTagValueSplitsAGpsPositionIntoDegreesMinutesAndSeconds()
         {
             Assert.Equal(Latitude, WriteAndReadBack(Plain(), ExifTagsEnum.GPSLatitude, 52.5034));
+        }
+
+        [Fact]
+        public void SetTagValueWritesNumbersInTheTypeOfTheItem()
+        {
+            // libgdiplus drops the Rating tag of a file, so a Short item of the picture stands in.
+            PropertyItem[] items = Items("exif.jpg");
+            items.First(item => item.Id == (int)ExifTagsEnum.Orientation).Id = (int)ExifTagsEnum.Rating;
+            MetaData metaData = new MetaData();
+            ReadTags(metaData, items);
+
+            Assert.Equal((ushort)3, WriteAndReadBack(metaData, ExifTagsEnum.Rating, "3"));
+            Assert.Equal("Below sea level", WriteAndReadBack(Read(), ExifTagsEnum.GPSAltitudeRef, 1));
+            Assert.Equal(250.75, WriteAndReadBack(Read(), ExifTagsEnum.GPSAltitude, 250.75));
         }
 
         [Fact]
