@@ -909,9 +909,9 @@ namespace BelveTec.MyExifLib
                             switch (shortValue)
                             {
                                 case 1:
-                                    return Util.GetString("EXI_366");
+                                    return Util.GetString("EXI_489"); // sRGB
                                 case 2:
-                                    return Util.GetString("EXI_367");
+                                    return Util.GetString("EXI_490"); // Adobe RGB
                                 default:
                                     return Util.GetString("EXI_368");
                             }

@@ -90,6 +90,7 @@ namespace BelveTec.MyExifLib.Tests
             Assert.Equal("72 x 72", metaData.GetTagValue(ExifTagsEnum.CustomImageResolution));
             Assert.Equal(new DateTime(2010, 5, 3), metaData.GetTagValue(ExifTagsEnum.GPSDateStamp));
             Assert.Equal(5.0, metaData.GetTagValue(ExifTagsEnum.CompressedBitsPerPixel));
+            Assert.Equal("sRGB", metaData.GetTagValue(ExifTagsEnum.ColorSpace));
             Assert.Contains(metaData.TagsNotRecognised, item => item.Id == 0xA434); // LensModel
         }
 
