@@ -132,10 +132,11 @@ namespace BelveTec.MyExifLib
 
             // _removedPropertyItems holds raw tag ids. GDI+ RemovePropertyItem throws when the id
             // is not present on the image, for example when a tag that was only added in memory is
-            // then removed.
+            // then removed, or on a second Save, so only ids still on the image are removed.
             foreach (int itemToRemove in _removedPropertyItems)
             {
-                image.RemovePropertyItem(itemToRemove);
+                if (Array.IndexOf(image.PropertyIdList, itemToRemove) >= 0)
+                    image.RemovePropertyItem(itemToRemove);
             }
         }
 
@@ -171,11 +172,11 @@ namespace BelveTec.MyExifLib
                         tag.OryginalValue = GetOryginalTagValue(tag);
                         tag.Value = GetTagValue(tag);
 
-                        if (tag.OutputType == typeof(DateTime))
+                        if (tag.OutputType == typeof(DateTime) && tag.Value != null)
                         {
                             // Tags whose OutputType is DateTime are parsed again from the
                             // formatted value. A value that does not parse becomes a null
-                            // DateTime? rather than a string.
+                            // DateTime? rather than a string, and a null value stays null.
                             tag.Value = GetDateTime(tag.Value.ToString());
                         }
 

@@ -92,6 +92,16 @@ namespace BelveTec.MyExifLib.Tests
             Assert.Equal(5.0, metaData.GetTagValue(ExifTagsEnum.CompressedBitsPerPixel));
             Assert.Equal("sRGB", metaData.GetTagValue(ExifTagsEnum.ColorSpace));
             Assert.Contains(metaData.TagsNotRecognised, item => item.Id == 0xA434); // LensModel
+
+            // A camera whose clock was never set writes blanks for the date.
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
+            byte[] bytes = File.ReadAllBytes(Fixture("exif.jpg"));
+            int at = System.Text.Encoding.ASCII.GetString(bytes).IndexOf("2010:05:03 14:07:09");
+            System.Text.Encoding.ASCII.GetBytes("    :  :     :  :  ").CopyTo(bytes, at);
+            File.WriteAllBytes(path, bytes);
+            ReadTags(metaData, Items(path));
+            Assert.Null(metaData.Tags.Find(t => t.TagsEnum == ExifTagsEnum.DateTimeOriginal).Value);
+            File.Delete(path);
         }
 
         [Fact]
@@ -147,6 +157,15 @@ namespace BelveTec.MyExifLib.Tests
             metaData.RemoveTag(ExifTagsEnum.Artist);
 
             Assert.Null(metaData.GetTagValue(ExifTagsEnum.Artist));
+
+            // A tag added only in memory and removed again is not on the picture.
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
+            metaData = Plain();
+            metaData.SetTagValue(ExifTagsEnum.Artist, "Jane Doe");
+            metaData.RemoveTag(ExifTagsEnum.Artist);
+            metaData.Save(path);
+            metaData.Save(path);
+            File.Delete(path);
         }
 
         [Fact]
