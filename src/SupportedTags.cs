@@ -116,12 +116,11 @@ namespace BelveTec.MyExifLib
       this.Add(ExifTagsEnum.Flash, new ExifTag(ExifTagsEnum.Flash, Util.GetString("EXI_019"), Util.GetString("EXI_020"), null, null, TagTypeEnum.Ascii, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
       // ExposureTime is the only tag in this group typed Rational. The others pass Ascii.
       this.Add(ExifTagsEnum.ExposureTime, new ExifTag(ExifTagsEnum.ExposureTime, Util.GetString("EXI_021"), Util.GetString("EXI_022"), null, null, TagTypeEnum.Rational, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
-      this.Add(ExifTagsEnum.FNumber, new ExifTag(ExifTagsEnum.FNumber, Util.GetString("EXI_023"), Util.GetString("EXI_024"), null, null, TagTypeEnum.Ascii, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
       // The format string is a composite format with one placeholder. A value of 2.8 renders as
       // "F/2.8 ", including the trailing space.
-      this.Add(ExifTagsEnum.ExposureProgram, new ExifTag(ExifTagsEnum.ExposureProgram, Util.GetString("EXI_025"), Util.GetString("EXI_026"), null, null, TagTypeEnum.Ascii, false, "F/{0} ", strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
-      // With this format a value of 250 renders as "1/250".
-      this.Add(ExifTagsEnum.ISOSpeedRatings, new ExifTag(ExifTagsEnum.ISOSpeedRatings, Util.GetString("EXI_027"), Util.GetString("EXI_028"), null, null, TagTypeEnum.Ascii, false, "1/{0}", strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
+      this.Add(ExifTagsEnum.FNumber, new ExifTag(ExifTagsEnum.FNumber, Util.GetString("EXI_023"), Util.GetString("EXI_024"), null, null, TagTypeEnum.Ascii, false, "F/{0} ", strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
+      this.Add(ExifTagsEnum.ExposureProgram, new ExifTag(ExifTagsEnum.ExposureProgram, Util.GetString("EXI_025"), Util.GetString("EXI_026"), null, null, TagTypeEnum.Ascii, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
+      this.Add(ExifTagsEnum.ISOSpeedRatings, new ExifTag(ExifTagsEnum.ISOSpeedRatings, Util.GetString("EXI_027"), Util.GetString("EXI_028"), null, null, TagTypeEnum.Ascii, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
       this.Add(ExifTagsEnum.ShutterSpeedValue, new ExifTag(ExifTagsEnum.ShutterSpeedValue, Util.GetString("EXI_029"), Util.GetString("EXI_030"), null, null, TagTypeEnum.Ascii, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
       this.Add(ExifTagsEnum.ApertureValue, new ExifTag(ExifTagsEnum.ApertureValue, Util.GetString("EXI_031"), Util.GetString("EXI_032"), null, null, TagTypeEnum.Ascii, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
       this.Add(ExifTagsEnum.BrightnessValue, new ExifTag(ExifTagsEnum.BrightnessValue, Util.GetString("EXI_033"), Util.GetString("EXI_034"), null, null, TagTypeEnum.Ascii, false, string.Empty, strExifGroupName, typeof(string), SpecialFormatEnum.None, true));
