@@ -1422,7 +1422,10 @@ namespace BelveTec.MyExifLib
                 _imageFormat = value.RawFormat;
                 // The copy made here is what Save writes, so the caller may dispose the source
                 // image after this setter returns. RawFormat is read first because a new Bitmap
-                // reports its own format rather than the file's.
+                // reports its own format rather than the file's. The copy of an earlier image is
+                // released first.
+                if (_image != null)
+                    _image.Dispose();
                 _image = new Bitmap(value);
 
                 // The Bitmap copy does not carry the source metadata, so every property item is

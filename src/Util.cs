@@ -82,7 +82,7 @@ namespace BelveTec.MyExifLib
             double min = Double.Parse(split[1].TrimEnd(Util.GetString("EXI_483").ToCharArray()));
             double sec = Double.Parse(split[2].TrimEnd(Util.GetString("EXI_484").ToCharArray()));
             double result = GetPositionFromDegMinSec(deg, min, sec);
-            if(split[3] != Util.GetString("EXI_302"))
+            if(split.Length > 3 && split[3] != Util.GetString("EXI_302"))
             {
                 result = -result;
             }
@@ -99,7 +99,7 @@ namespace BelveTec.MyExifLib
             double min = Double.Parse(split[1].TrimEnd(Util.GetString("EXI_483").ToCharArray()));
             double sec = Double.Parse(split[2].TrimEnd(Util.GetString("EXI_484").ToCharArray()));
             double result = GetPositionFromDegMinSec(deg, min, sec);
-            if(split[3] != Util.GetString("EXI_304"))
+            if(split.Length > 3 && split[3] != Util.GetString("EXI_304"))
             {
                 result = -result;
             }
@@ -229,6 +229,7 @@ namespace BelveTec.MyExifLib
 			{
 				resourceTable.Add(d1.Key, d1.Value);
 			}
+			r1.Close();
 		}
 
 		/// <summary>
