@@ -335,21 +335,17 @@ namespace BelveTec.MyExifLib
                     // Only the first value of a Short, Long or SLong array is read; any further
                     // values are ignored. BitConverter follows machine byte order, which matches
                     // the little-endian layout GDI+ hands out on Windows.
-                    ushort sh = BitConverter.ToUInt16(tag.Item.Value, 0);
-                    return sh;
+                    return BitConverter.ToUInt16(tag.Item.Value, 0);
 
                 case TagTypeEnum.Long:
-                    uint l = BitConverter.ToUInt32(tag.Item.Value, 0);
-                    return l;
+                    return BitConverter.ToUInt32(tag.Item.Value, 0);
 
                 case TagTypeEnum.Rational:
-                    URational r = new URational(tag.Item.Value);
-                    return r.ToString();
+                    return new URational(tag.Item.Value).ToString();
 
                 case TagTypeEnum.Undefined:
                     if (tag.SpecialFormat == SpecialFormatEnum.Allchars)
                     {
-                        ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
                         // Allchars uses Item.Len rather than the array length, so Len must not
                         // exceed Value.Length.
                         return System.Text.Encoding.ASCII.GetString(tag.Item.Value, 0, tag.Item.Len);
@@ -360,12 +356,10 @@ namespace BelveTec.MyExifLib
                     }
 
                 case TagTypeEnum.SLong:
-                    int sl = BitConverter.ToInt32(tag.Item.Value, 0);
-                    return sl;
+                    return BitConverter.ToInt32(tag.Item.Value, 0);
 
                 case TagTypeEnum.SRational:
-                    Rational sr = new Rational(tag.Item.Value);
-                    return sr.ToString();
+                    return new Rational(tag.Item.Value).ToString();
             }
 
             return null;
@@ -991,8 +985,7 @@ namespace BelveTec.MyExifLib
                     return shortValue;
 
                 case TagTypeEnum.Long:
-                    uint longValue = BitConverter.ToUInt32(tag.Item.Value, 0);
-                    return longValue;
+                    return BitConverter.ToUInt32(tag.Item.Value, 0);
 
                 case TagTypeEnum.Rational:
                     URational ratio = new URational(tag.Item.Value);
@@ -1006,8 +999,7 @@ namespace BelveTec.MyExifLib
                             // Latitude and longitude hold three rationals (degrees, minutes,
                             // seconds), so the whole byte array goes to GPSRational. The single
                             // ratio built above is used only for the other cases.
-                            GPSRational gps = new GPSRational(tag.Item.Value);
-                            return gps.ToString();
+                            return new GPSRational(tag.Item.Value).ToString();
 
                         case ExifTagsEnum.GPSAltitude:
                         case ExifTagsEnum.GPSDOP:
@@ -1021,8 +1013,7 @@ namespace BelveTec.MyExifLib
                             return Math.Round(ratio.ToDouble(), 2);
 
                         case ExifTagsEnum.GPSTimeStamp:
-                            GPSRational timeStamp = new GPSRational(tag.Item.Value);
-                            return timeStamp.ToString(":");
+                            return new GPSRational(tag.Item.Value).ToString(":");
                         case ExifTagsEnum.XResolution:
                         case ExifTagsEnum.YResolution:
                         case ExifTagsEnum.ThumbnailResolutionX:
@@ -1106,7 +1097,6 @@ namespace BelveTec.MyExifLib
                         default:
                             if (tag.SpecialFormat == SpecialFormatEnum.Allchars)
                             {
-                                ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
                                 return System.Text.Encoding.ASCII.GetString(tag.Item.Value, 0, tag.Item.Len);
                             }
                             else
@@ -1116,10 +1106,9 @@ namespace BelveTec.MyExifLib
                     }
 
                 case TagTypeEnum.SLong:
-                    int sl = BitConverter.ToInt32(tag.Item.Value, 0);
-                    return sl;
+                    return BitConverter.ToInt32(tag.Item.Value, 0);
                 case TagTypeEnum.SRational:
-                    Rational ratio1 = new Rational(tag.Item.Value);
+                    Rational signedRatio = new Rational(tag.Item.Value);
 
                     switch (tag.TagsEnum)
                     {
@@ -1127,13 +1116,13 @@ namespace BelveTec.MyExifLib
                             // An APEX shutter value v means a time of 1/2^v seconds. For example,
                             // v = 6 gives "1/64". Values of zero or below still print as 1/x with
                             // x ≤ 1.
-                            return string.Format("1/{0}", Math.Round(Math.Pow(2, ratio1.ToDouble()), 0));
+                            return string.Format("1/{0}", Math.Round(Math.Pow(2, signedRatio.ToDouble()), 0));
                         case ExifTagsEnum.BrightnessValue:
-                            return Math.Round(ratio1.ToDouble(), 4);
+                            return Math.Round(signedRatio.ToDouble(), 4);
                         case ExifTagsEnum.ExposureCompensation:
-                            return string.Format("{0} eV", Math.Round(ratio1.ToDouble(), 2));
+                            return string.Format("{0} eV", Math.Round(signedRatio.ToDouble(), 2));
                         default:
-                            return ratio1.ToString();
+                            return signedRatio.ToString();
                     }
             }
 
@@ -1220,7 +1209,7 @@ namespace BelveTec.MyExifLib
             inBytes[2] = value[6];
             inBytes[3] = value[7];
             m = BitConverter.ToInt32(inBytes, 0);
-            return ((double)l) / ((double)m);
+            return (double)l / m;
         }
         #endregion
 
@@ -1259,7 +1248,7 @@ namespace BelveTec.MyExifLib
             // ulong are kept, so numerators above uint.MaxValue wrap, and negative input does not
             // survive the ulong cast.
             ulong l = (ulong)(d * 10000);
-            ulong m = (ulong)10000;
+            ulong m = 10000;
             byte[] lVal = new byte[8];
             byte[] ln = BitConverter.GetBytes(l);
             byte[] mn = BitConverter.GetBytes(m);
@@ -1294,7 +1283,7 @@ namespace BelveTec.MyExifLib
             // This is the signed form of the same /10000 encoding. For example, -0.5 becomes
             // -5000/10000, with the low 4 bytes of each long kept.
             long l = (long)(d * 10000);
-            long m = (long)10000;
+            long m = 10000;
             byte[] lVal = new byte[8];
             byte[] ln = BitConverter.GetBytes(l);
             byte[] mn = BitConverter.GetBytes(m);
@@ -1359,7 +1348,7 @@ namespace BelveTec.MyExifLib
             return ASCIIEncoding.ASCII.GetString(item.Value);
         }
 
-        #region GetDataTime
+        #region GetDateTime
         private DateTime? GetDateTime(string dateString)
         {
             DateTime dt;
