@@ -308,7 +308,7 @@ namespace BelveTec.MyExifLib
                     switch (tag.SpecialFormat)
                     {
                         case SpecialFormatEnum.Utf8:
-                            return GetUtf8(tag.Item).Trim('\0');
+                            return GetUnicode(tag.Item).Trim('\0');
                     }
 
                     // Four-byte Byte tags are treated as version numbers, and only the first two
@@ -326,7 +326,7 @@ namespace BelveTec.MyExifLib
                     switch (tag.SpecialFormat)
                     {
                         case SpecialFormatEnum.Utf8:
-                            return GetUtf8(tag.Item).Trim('\0');
+                            return GetUnicode(tag.Item).Trim('\0');
                     }
 
                     return GetASCII(tag.Item).Trim('\0');
@@ -391,7 +391,7 @@ namespace BelveTec.MyExifLib
                     switch (tag.SpecialFormat)
                     {
                         case SpecialFormatEnum.Utf8:
-                            return GetUtf8(tag.Item).Trim('\0');
+                            return GetUnicode(tag.Item).Trim('\0');
                     }
 
                     if (tag.Item.Value.Length == 4)
@@ -411,7 +411,7 @@ namespace BelveTec.MyExifLib
                     switch (tag.SpecialFormat)
                     {
                         case SpecialFormatEnum.Utf8:
-                            asciiValue = GetUtf8(tag.Item).Trim('\0');
+                            asciiValue = GetUnicode(tag.Item).Trim('\0');
                             break;
 
                         default:
@@ -1160,7 +1160,7 @@ namespace BelveTec.MyExifLib
             }
         }
 
-        internal static string GetUtf8(PropertyItem item)
+        internal static string GetUnicode(PropertyItem item)
         {
             if (item == null || item.Value == null)
             {
@@ -1168,7 +1168,7 @@ namespace BelveTec.MyExifLib
             }
             else
             {
-                // UnicodeEncoding is UTF-16 little-endian, not UTF-8, despite the method name;
+                // UnicodeEncoding is UTF-16 little-endian, the form of the tags marked Utf8;
                 // SetTagValue writes with the same encoding, so read and write agree.
                 return new UnicodeEncoding().GetString(item.Value);
             }
