@@ -68,8 +68,7 @@ namespace BelveTec.MyExifLib
         /// </summary>
         internal static double GetPositionFromDegMinSec(double deg, double min, double sec)
         {
-            double result = deg + min / 60 + sec / 3600;
-            return result;
+            return deg + min / 60 + sec / 3600;
         }
 
         /// <summary>
@@ -114,10 +113,8 @@ namespace BelveTec.MyExifLib
             double pos = Math.Abs(position);
 			
             deg = (int)pos;
-            double min1 = pos - deg;
-            min = min1 * 60;
-            double sec1 = min - (int)min;
-            sec = sec1 * 60;
+            min = (pos - deg) * 60;
+            sec = (min - (int)min) * 60;
             min = (int)min;
         }
 
@@ -190,20 +187,20 @@ namespace BelveTec.MyExifLib
             double min = 0;
             double sec = 0;
             Util.GetDegMinSecFromPosition(Math.Abs(position), ref deg, ref min, ref sec);
-            string latDirection = string.Empty;
+            string lngDirection = string.Empty;
             if(position < 0)
             {
-                latDirection = " " + GetString("EXI_305");
+                lngDirection = " " + GetString("EXI_305");
             }
             if(position > 0)
             {
-                latDirection = " " + GetString("EXI_304");
+                lngDirection = " " + GetString("EXI_304");
             }
             string result = 
                 deg + GetString("EXI_482") + " " + 
                 min + GetString("EXI_483") + " " +
                 Math.Round(sec, 2) + GetString("EXI_484") + 
-                latDirection;
+                lngDirection;
             return result;
         }
 
@@ -220,16 +217,16 @@ namespace BelveTec.MyExifLib
                 resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("BelveTec.MyExifLib.Language.Strings.en");
             }
             sw.Stop();
-            Debug.WriteLine(string.Format("BelveTec.MyExifLib.Util: SetResources({0}): {1} ms", culture.TwoLetterISOLanguageName, sw.ElapsedMilliseconds.ToString()));
+            Debug.WriteLine(string.Format("BelveTec.MyExifLib.Util: SetResources({0}): {1} ms", culture.TwoLetterISOLanguageName, sw.ElapsedMilliseconds));
 
 			resourceTable = new Hashtable();
-			ResourceReader r1 = new ResourceReader(resourceStream);
-			IDictionaryEnumerator d1 = r1.GetEnumerator();
-			while(d1.MoveNext())
+			ResourceReader reader = new ResourceReader(resourceStream);
+			IDictionaryEnumerator entry = reader.GetEnumerator();
+			while(entry.MoveNext())
 			{
-				resourceTable.Add(d1.Key, d1.Value);
+				resourceTable.Add(entry.Key, entry.Value);
 			}
-			r1.Close();
+			reader.Close();
 		}
 
 		/// <summary>
@@ -269,11 +266,11 @@ namespace BelveTec.MyExifLib
             }
             using(FileStream fs = new FileStream(logPath, FileMode.OpenOrCreate, FileAccess.Write))
             {
-                using (StreamWriter m_streamWriter = new StreamWriter(fs))
+                using (StreamWriter streamWriter = new StreamWriter(fs))
                 {
-                    m_streamWriter.BaseStream.Seek(0, SeekOrigin.End);
-                    m_streamWriter.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + contents);
-                    m_streamWriter.Flush();
+                    streamWriter.BaseStream.Seek(0, SeekOrigin.End);
+                    streamWriter.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + contents);
+                    streamWriter.Flush();
                 }
             }
         }
